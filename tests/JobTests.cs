@@ -2,7 +2,6 @@
 // engine stand-in's state is global, as the engine's is, so the tests run one at a time.
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -20,7 +19,7 @@ public class JobTests {
 	static int Shots (int slot) { return (int) Host.Field(Host.botoes, "gunmunicao" + slot); }
 	static bool Flash (int slot) { return ((GameObject) Host.Field(Host.botoes, "gunfire" + slot)).renderer.enabled; }
 	static Transform Gun (int slot) { return ((GameObject) Host.Field(Host.botoes, "gun" + slot)).transform; }
-	int Count (string text) { return Regex.Matches(output.ToString(), Regex.Escape(text)).Count; }
+	int Count (string text) { return output.ToString().Split(text).Length - 1; }
 
 	[Fact]
 	public void Start_MenuLoadsTheMainSceneAndItsScriptsStart () {
