@@ -190,6 +190,7 @@ public static class Application {
 		}
 		Engine.objects.Clear();
 		Engine.routines.Clear();
+		Engine.started.Clear();
 		build();
 		Console.WriteLine("level loaded: " + name);
 	}
@@ -201,7 +202,7 @@ public static class Engine {
 	public static List<GameObject> objects = new List<GameObject>();
 	public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 	internal static List<Tuple<MonoBehaviour, IEnumerator, float>> routines = new List<Tuple<MonoBehaviour, IEnumerator, float>>();
-	static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
+	internal static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 	static float time;
 
 	// Runs a routine up to its next wait, and keeps it until that wait is over.
