@@ -73,6 +73,8 @@ public class Botões : MonoBehaviour {
 	
 	//Tempo
 	public float timeWait = 0.5f;
+	// Counts the cooldowns started; only the latest one sets onoff again.
+	int recarga;
 	// Use this for initialization
 	public void Start () {
 		// Overrides the inspector value, so the delay between shots for most weapons is always 0.3
@@ -314,21 +316,25 @@ if(PosicaoArma==1){
 }
 	}
     /// <summary>
-    /// Cooldown for fast weapons; re-enables firing after timeWait seconds (0.3 after Start).
+    /// Cooldown for fast weapons; re-enables firing after timeWait seconds (0.3 after Start),
+    /// unless a later shot has started its own cooldown.
     /// </summary>
     public IEnumerator loadtime(){
+	int esta = ++recarga;
 	yield return new WaitForSeconds(timeWait);
 	print("testentadosdfsdtempo");
-	onoff=true;
+	if(esta==recarga) onoff=true;
 		
 	}
 	/// <summary>
-	/// Cooldown for slow weapons; re-enables firing after 0.7 seconds.
+	/// Cooldown for slow weapons; re-enables firing after 0.7 seconds, unless a later shot has
+	/// started its own cooldown.
 	/// </summary>
 	public IEnumerator loadtime2(){
+	int esta = ++recarga;
 	yield return new WaitForSeconds(0.7f);
 	print("testentadosdfsdtempo");
-	onoff=true;
+	if(esta==recarga) onoff=true;
 		
 	}
 	
