@@ -103,53 +103,40 @@ public class Botões : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-		// Only used to compare onoff against true in the fire check.
-		bool tm=true;
 // Each slot maps to a fixed Z position; these values must match where the weapons sit in the
 // scene, e.g. slot 2 at Z 4.9 and slot 11 at Z 61.
 if(PosicaoArma==1){
-	float novaPositionX= 0;
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);	
+			transform.position = new Vector3(transform.position.x,transform.position.y,0);	
 	}
 	if(PosicaoArma==2){
-		float novaPositionX = 4.9f;
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,4.9f);
 	}
 	if(PosicaoArma==3){
-			float novaPositionX = 10; 
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,10);
 	}
 	if(PosicaoArma==4){
-			float novaPositionX = 15; 
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,15);
 	}
 	if(PosicaoArma==5){
-			float novaPositionX = 20; 
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,20);
 	}
 	if(PosicaoArma==6){
-			float novaPositionX = 27; 
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,27);
 	}
 	if(PosicaoArma==7){
-			float novaPositionX = 32.9f; 
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,32.9f);
 	}
 	if(PosicaoArma==8){
-			float novaPositionX = 41; 
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,41);
 	}
 	if(PosicaoArma==9){
-			float novaPositionX = 48.15f; 
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,48.15f);
 	}
 	if(PosicaoArma==10){
-			float novaPositionX = 54;
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,54);
 	}
 	if(PosicaoArma==11){
-			float novaPositionX = 61;
-			transform.position = new Vector3(transform.position.x,transform.position.y,novaPositionX);
+			transform.position = new Vector3(transform.position.x,transform.position.y,61);
 	}
 	
 	
@@ -164,18 +151,15 @@ if(PosicaoArma==1){
 			// The ad checks run before the next/previous handlers below, so they test the slot
 			// being left: leaving 4 or 10 forward, or 6 backward.
 			if(hit.transform.tag=="next" && PosicaoArma==4){
-			GameObject youtube= null;
-			youtube= (GameObject) Instantiate(propaganda);
+			Instantiate(propaganda);
 			}
 			
 			if(hit.transform.tag=="next" && PosicaoArma==10){
-			GameObject youtube= null;
-			youtube= (GameObject) Instantiate(propaganda);
+			Instantiate(propaganda);
 			}
 			
 			if(hit.transform.tag=="previous" && PosicaoArma==6){
-			GameObject youtube= null;
-			youtube= (GameObject) Instantiate(propaganda);
+			Instantiate(propaganda);
 			}
 			
 			// The tag is spelled "reaload", and scene objects must carry that exact tag. The
@@ -199,7 +183,7 @@ if(PosicaoArma==1){
 			
 			// onoff is cleared even when the magazine is empty and nothing fires, so the fire
 			// button stays locked until reload or a weapon change sets it back.
-			if(hit.transform.tag == "fire" && onoff==tm){
+			if(hit.transform.tag == "fire" && onoff){
 				print("fire");
 				onoff=false;
 				// Each limit is the magazine size for that weapon: 6 shots here, then firing stops

@@ -31,8 +31,7 @@ public class rotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-		bool ok = true;
-		if(ativar ==  ok){
+		if(ativar){
 				// The axis and sign differ per weapon to match each model's orientation; slot 5
 				// spins the other way.
 				if(PosicaoArma==1) gun1.transform.Rotate(0,0,VeloRotacao);
