@@ -1,5 +1,6 @@
-// One test a job of ../shared/JOBS.md, each through the menu scene that the example starts. The
-// engine stand-in's state is global, as the engine's is, so the tests run one at a time.
+// One test a job the game does (start, browse, fire, reload, ads, spin, banner), each through the
+// menu scene that the example starts. The engine stand-in's state is global, as the engine's is,
+// so the tests run one at a time.
 using System.IO;
 using System.Linq;
 using UnityEngine;
